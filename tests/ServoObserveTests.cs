@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -87,8 +86,8 @@ namespace Tests
         [Fact]
         public void HelpListsTheManualsOfItsLanguage()
         {
-            Folder("帮助文档", "伺服说明书.pdf");
-            Folder("帮助文档Eng", "Servo manual.pdf", "CANopen.chm");
+            string chinese = Folder("帮助文档", "伺服说明书.pdf");
+            string english = Folder("帮助文档Eng", "Servo manual.pdf", "CANopen.chm");
             Help help = Show(0, false);
             Assert.Equal(new object[] { "伺服说明书.pdf" }, ((ListBox)Private(help, "listBox1")).Items.Cast<object>().ToArray());
             help.Close();
@@ -96,14 +95,14 @@ namespace Tests
             Assert.Equal("help", help.Text);
             Assert.Equal(new object[] { "CANopen.chm", "Servo manual.pdf" }, ((ListBox)Private(help, "listBox1")).Items.Cast<object>().OrderBy(x => x).ToArray());
             help.Close();
-            Directory.Delete(Folder("帮助文档"), true);
-            Directory.Delete(Folder("帮助文档Eng"), true);
+            Directory.Delete(chinese, true);
+            Directory.Delete(english, true);
         }
 
         [Fact]
         public void ConfigDoubleClickHandsOnThePathAndCloses()
         {
-            Folder("常用波形配置文件", "速度环.cfg");
+            string folder = Folder("常用波形配置文件", "速度环.cfg");
             MethodInfo doubleclick = typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
             Help help = Show(1, false);
             ListBox list = (ListBox)Private(help, "listBox1");
@@ -116,7 +115,7 @@ namespace Tests
             doubleclick.Invoke(Private(help, "listBox1"), new object[] { EventArgs.Empty });
             Assert.Equal("", help.fullpath);
             Assert.True(help.IsDisposed);
-            Directory.Delete(Folder("常用波形配置文件"), true);
+            Directory.Delete(folder, true);
         }
 
         [Fact]
