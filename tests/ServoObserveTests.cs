@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ServoObserve;
 using Help = ServoObserve.Help;
@@ -39,6 +41,16 @@ namespace Tests
 
             typeof(Help).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "params", input, output, "eng" } });
             Assert.Equal("Num,Value,Name,比例", File.ReadAllLines(output)[1]);
+
+            // 逗号作小数点的文化下，文件里仍是点
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            typeof(Help).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "params", input, output } });
+            Assert.Equal("2,-3,Position gain,12.75", File.ReadAllLines(output)[4]);
+            again = new DataTableOperate();
+            Assert.Equal(0, again.loadcsv2dt(output));
+            Assert.Equal(new object[] { 1, 100, "速度环增益", 0.5 }, again.dt.Rows[0].ItemArray);
+            Thread.CurrentThread.CurrentCulture = culture;
             File.Delete(input);
             File.Delete(output);
         }

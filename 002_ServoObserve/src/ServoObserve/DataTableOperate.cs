@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using System.IO;
+using System.Globalization;
 
 namespace ServoObserve
 {
@@ -19,8 +20,8 @@ namespace ServoObserve
         }
 
         /// <summary>
-        /// Returns 0 on success and -1 when the file is missing, a flag is not a boolean, a type
-        /// token is unknown or a number won't parse. isenglishversion must be set before calling
+        /// Returns 0 on success and -1 when the file is missing or ends before its three head rows,
+        /// a flag is not a boolean, a type token is unknown or a number won't parse. isenglishversion must be set before calling
         /// because it decides the column names. On any -1 after the columns are cleared, dt keeps
         /// whatever was loaded up to that point.
         /// </summary>
@@ -37,7 +38,8 @@ namespace ServoObserve
             using (StreamReader sr = new StreamReader(fs, Encoding.Default))
             {
                 string strLine = sr.ReadLine();
-
+                if (strLine == null)
+                    return -1;
 
 
                 string[] temp;
@@ -73,7 +75,8 @@ namespace ServoObserve
 
 
                 strLine = sr.ReadLine();
-
+                if (strLine == null)
+                    return -1;
                 temp = strLine.Split(',');
                 for (int i = 0; i < temp.Length; i++)
                 {
@@ -114,7 +117,8 @@ namespace ServoObserve
 
 
                 strLine = sr.ReadLine();
-
+                if (strLine == null)
+                    return -1;
                 temp = strLine.Split(',');
                 // Types are matched to columns by position. If the type row is shorter than the
                 // name row, the remaining columns keep the DataColumn default of String.
@@ -173,7 +177,7 @@ namespace ServoObserve
 
                             // This first attempt uses the current culture. The fallbacks below are
                             // reached only when it fails.
-                            if (double.TryParse(temp[i].Trim(), out temp_double))
+                            if (double.TryParse(temp[i].Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out temp_double))
                             {
                                 dr[dt.Columns[i].ColumnName] = (double)temp_double;
                             }
@@ -267,7 +271,7 @@ namespace ServoObserve
                                     // as the decimal mark, so "12.5" becomes "12,5" and reads as
                                     // 12.5 where the culture uses a comma.
                                     string temptmp = temp[i].Trim().Replace('.', ',');
-                                    if (double.TryParse(temptmp, out temp_double))
+                                    if (double.TryParse(temptmp, NumberStyles.Float, CultureInfo.CurrentCulture, out temp_double))
                                     {
                                         dr[dt.Columns[i].ColumnName] = (double)temp_double;
                                     }
@@ -318,83 +322,85 @@ namespace ServoObserve
 
          
 
-            FileStream fs = new FileStream(csvfilename,FileMode.Create,FileAccess.Write);
-            StreamWriter sr = new StreamWriter(fs, Encoding.UTF8);
-
-
-            string mystring="";
-
-
-            // The rows are written in the same order loadcsv2dt reads them: flags, then names,
-            // then types, then data.
-            for (int i = 0; i < show.Length; i++)
+            using (FileStream fs = new FileStream(csvfilename,FileMode.Create,FileAccess.Write))
+            using (StreamWriter sr = new StreamWriter(fs, Encoding.UTF8))
             {
-                mystring += show[i].ToString();
-                if (i != show.Length - 1)
-                    mystring += ",";
 
 
-            }
-            sr.WriteLine(mystring);
+                string mystring="";
 
 
-            //列名
-            mystring = "";
-
-            for (int i = 0; i < show.Length; i++)
-            {
-                mystring += dt.Columns[i].ColumnName.ToString();
-                if (i != show.Length - 1)
-                    mystring += ",";
-
-
-            }
-            sr.WriteLine(mystring);
-
-
-
-            mystring = "";
-
-            for (int i = 0; i < show.Length; i++)
-            {
-                if (dt.Columns[i].DataType == Type.GetType("System.String"))
-                    mystring += "STRING";
-                else if (dt.Columns[i].DataType == Type.GetType("System.Int32"))
-                    mystring += "INT32";
-                else if (dt.Columns[i].DataType == Type.GetType("System.Double"))
-                    mystring += "FLOAT";
-
-
-                if (i != show.Length - 1)
-                    mystring += ",";
-
-
-            }
-            sr.WriteLine(mystring);
-
-            //写内容
-            for (int i = 0; i < dt.Rows.Count; i++)
-            {
-                mystring = "";
-                for (int j = 0; j < dt.Columns.Count; j++)
+                // The rows are written in the same order loadcsv2dt reads them: flags, then names,
+                // then types, then data.
+                for (int i = 0; i < show.Length; i++)
                 {
-                    if (j == 1 || j == 9)
-                        mystring += "" + dt.Rows[i][j];
-                    else
-                        mystring += dt.Rows[i][j].ToString();
-                  
-                        
-                    // The separator is skipped only after column show.Length - 1, so data rows
-                    // rely on show and dt having the same width.
-                    if (j != show.Length - 1)
+                    mystring += show[i].ToString();
+                    if (i != show.Length - 1)
                         mystring += ",";
+
+
                 }
                 sr.WriteLine(mystring);
+
+
+                //列名
+                mystring = "";
+
+                for (int i = 0; i < show.Length; i++)
+                {
+                    mystring += dt.Columns[i].ColumnName.ToString();
+                    if (i != show.Length - 1)
+                        mystring += ",";
+
+
+                }
+                sr.WriteLine(mystring);
+
+
+
+                mystring = "";
+
+                for (int i = 0; i < show.Length; i++)
+                {
+                    if (dt.Columns[i].DataType == Type.GetType("System.String"))
+                        mystring += "STRING";
+                    else if (dt.Columns[i].DataType == Type.GetType("System.Int32"))
+                        mystring += "INT32";
+                    else if (dt.Columns[i].DataType == Type.GetType("System.Double"))
+                        mystring += "FLOAT";
+
+
+                    if (i != show.Length - 1)
+                        mystring += ",";
+
+
+                }
+                sr.WriteLine(mystring);
+
+                //写内容
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    mystring = "";
+                    for (int j = 0; j < dt.Columns.Count; j++)
+                    {
+                        if (j == 1 || j == 9)
+                            mystring += Convert.ToString(dt.Rows[i][j], CultureInfo.InvariantCulture);
+                        else
+                            mystring += Convert.ToString(dt.Rows[i][j], CultureInfo.InvariantCulture);
+                  
+                        
+                        // The separator is skipped only after column show.Length - 1, so data rows
+                        // rely on show and dt having the same width.
+                        if (j != show.Length - 1)
+                            mystring += ",";
+                    }
+                    sr.WriteLine(mystring);
+                }
+                fs.Flush();
+                sr.Flush();
+                sr.Close();
+                fs.Close();
             }
-            fs.Flush();
-            sr.Flush();
-            sr.Close();
-            fs.Close();
             return 0;
 
 
