@@ -570,7 +570,7 @@ namespace ServoObserve
         /// <summary>
         /// 记忆录波显示界面跳出初始化函数，未做任何初始化事情
         /// </summary>
-        private void Form2_Load(object sender, EventArgs e)
+        private void RecoderCurve_Load(object sender, EventArgs e)
         {
         }
 
@@ -672,7 +672,7 @@ namespace ServoObserve
             this.Controls.Add(this.graphControl1);
             this.Name = "RecoderCurve";
             this.Text = "Form2";
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.Load += new System.EventHandler(this.RecoderCurve_Load);
             this.ResumeLayout(false);
 
         }
