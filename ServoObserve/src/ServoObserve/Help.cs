@@ -98,11 +98,9 @@ namespace ServoObserve
                     // The folder must exist, or GetFiles throws DirectoryNotFoundException. Only
                     // file names are listed; subfolders are skipped.
                     DirectoryInfo TheFolder = new DirectoryInfo(Application.StartupPath.ToString() + "\\帮助文档Eng\\");
-                    FileInfo NextFile;
 
-                    foreach( FileInfo NextFile_loopVariable in TheFolder.GetFiles() )
+                    foreach( FileInfo NextFile in TheFolder.GetFiles() )
                     {
-                      NextFile = NextFile_loopVariable;
                         this.listBox1.Items.Add(NextFile.Name.ToString());
                     }
 
@@ -112,11 +110,9 @@ namespace ServoObserve
                     // This branch sets no caption or label text. It relies on the designer
                     // defaults "帮助" and the Chinese label text.
                     DirectoryInfo TheFolder = new DirectoryInfo(Application.StartupPath.ToString() + "\\帮助文档\\");
-                    FileInfo NextFile;
 
-                    foreach( FileInfo NextFile_loopVariable in TheFolder.GetFiles() )
+                    foreach( FileInfo NextFile in TheFolder.GetFiles() )
                     {
-                      NextFile = NextFile_loopVariable;
                         this.listBox1.Items.Add(NextFile.Name.ToString());
                     }
                 }
@@ -128,11 +124,9 @@ namespace ServoObserve
                     this.Text = "Load wave configure file";
                     this.label1.Text = "Please double click to Load wave configure file!";
                     DirectoryInfo TheFolder = new DirectoryInfo(Application.StartupPath.ToString() + "\\常用波形配置文件Eng\\");
-                    FileInfo NextFile;
 
-                    foreach( FileInfo NextFile_loopVariable in TheFolder.GetFiles() )
+                    foreach( FileInfo NextFile in TheFolder.GetFiles() )
                     {
-                      NextFile = NextFile_loopVariable;
                         this.listBox1.Items.Add(NextFile.Name.ToString());
                     }
 
@@ -142,11 +136,9 @@ namespace ServoObserve
                     this.Text = "加载常用波形配置文件";
                     this.label1.Text = "双击加载相应的波形配置文件";
                     DirectoryInfo TheFolder = new DirectoryInfo(Application.StartupPath.ToString() + "\\常用波形配置文件\\");
-                    FileInfo NextFile;
 
-                    foreach( FileInfo NextFile_loopVariable in TheFolder.GetFiles() )
+                    foreach( FileInfo NextFile in TheFolder.GetFiles() )
                     {
-                      NextFile = NextFile_loopVariable;
                         this.listBox1.Items.Add(NextFile.Name.ToString());
                     }
 
