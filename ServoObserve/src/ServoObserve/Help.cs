@@ -156,14 +156,14 @@ namespace ServoObserve
         /// </summary>
         private void setfontsize(int jiemiansize)
         {
-            string myfreneh;
+            string fontname;
             if (this.isenglishversion)
             {
-                myfreneh = "Times New Roman";
+                fontname = "Times New Roman";
             }
             else
             {
-                myfreneh = "宋体";
+                fontname = "宋体";
             }
             foreach( Control control in this.Controls )
             {
@@ -172,7 +172,7 @@ namespace ServoObserve
                     // The switch has only a default branch, so every control type gets the same
                     // font.
                     default:
-                        control.Font = new System.Drawing.Font(myfreneh,(float)(jiemiansize ));
+                        control.Font = new System.Drawing.Font(fontname, jiemiansize);
                         break;
                 }
             }
