@@ -179,7 +179,7 @@ namespace ServoObserve
                             // reached only when it fails.
                             if (double.TryParse(temp[i].Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out temp_double))
                             {
-                                dr[dt.Columns[i].ColumnName] = (double)temp_double;
+                                dr[dt.Columns[i].ColumnName] = temp_double;
                             }
                             else
                             {
@@ -188,79 +188,79 @@ namespace ServoObserve
                                 // them.
                                 if (temp[i].Trim() == "6553.5")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)6553.5;
+                                    dr[dt.Columns[i].ColumnName] = 6553.5;
 
                                 }
                                 else if (temp[i].Trim() == "655.35")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)655.35;
+                                    dr[dt.Columns[i].ColumnName] = 655.35;
 
                                 }
                                 else if (temp[i].Trim() == "65.535")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)65.535;
+                                    dr[dt.Columns[i].ColumnName] = 65.535;
 
                                 }
                                 else if (temp[i].Trim() == "3276.7")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)3276.7;
+                                    dr[dt.Columns[i].ColumnName] = 3276.7;
 
                                 }
                                 else if (temp[i].Trim() == "327.67")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)327.67;
+                                    dr[dt.Columns[i].ColumnName] = 327.67;
 
                                 }
                                 else if (temp[i].Trim() == "21474836.47")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)21474836.47;
+                                    dr[dt.Columns[i].ColumnName] = 21474836.47;
 
                                 }
                                 else if (temp[i].Trim() == "214748364.7")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)214748364.7;
+                                    dr[dt.Columns[i].ColumnName] = 214748364.7;
 
                                 }
                                 else if (temp[i].Trim() == "2147483.647")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)2147483.647;
+                                    dr[dt.Columns[i].ColumnName] = 2147483.647;
 
                                 }
 
                                 else if (temp[i].Trim() == "-3276.7")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)(-3276.7);
+                                    dr[dt.Columns[i].ColumnName] = -3276.7;
 
                                 }
                                 else if (temp[i].Trim() == "-327.67")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)(-327.67);
+                                    dr[dt.Columns[i].ColumnName] = -327.67;
 
                                 }
                                 else if (temp[i].Trim() == "-21474836.47")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)(-21474836.47);
+                                    dr[dt.Columns[i].ColumnName] = -21474836.47;
 
                                 }
                                 else if (temp[i].Trim() == "-214748364.7")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)(-214748364.7);
+                                    dr[dt.Columns[i].ColumnName] = -214748364.7;
 
                                 }
                                 else if (temp[i].Trim() == "-2147483.647")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)(-2147483.647);
+                                    dr[dt.Columns[i].ColumnName] = -2147483.647;
 
                                 }
 
                                 else if (temp[i].Trim() == "0.5")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)0.5;
+                                    dr[dt.Columns[i].ColumnName] = 0.5;
 
                                 }
                                 else if (temp[i].Trim() == "-0.5")
                                 {
-                                    dr[dt.Columns[i].ColumnName] = (double)(-0.5);
+                                    dr[dt.Columns[i].ColumnName] = -0.5;
 
                                 }
 
@@ -273,7 +273,7 @@ namespace ServoObserve
                                     string temptmp = temp[i].Trim().Replace('.', ',');
                                     if (double.TryParse(temptmp, NumberStyles.Float, CultureInfo.CurrentCulture, out temp_double))
                                     {
-                                        dr[dt.Columns[i].ColumnName] = (double)temp_double;
+                                        dr[dt.Columns[i].ColumnName] = temp_double;
                                     }
                                     else
                                     {
