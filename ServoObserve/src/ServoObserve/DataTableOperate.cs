@@ -270,8 +270,8 @@ namespace ServoObserve
                                     // This is the last attempt before failing. It retries with ','
                                     // as the decimal mark, so "12.5" becomes "12,5" and reads as
                                     // 12.5 where the culture uses a comma.
-                                    string temptmp = temp[i].Trim().Replace('.', ',');
-                                    if (double.TryParse(temptmp, NumberStyles.Float, CultureInfo.CurrentCulture, out temp_double))
+                                    string withcomma = temp[i].Trim().Replace('.', ',');
+                                    if (double.TryParse(withcomma, NumberStyles.Float, CultureInfo.CurrentCulture, out temp_double))
                                     {
                                         dr[dt.Columns[i].ColumnName] = temp_double;
                                     }
@@ -323,7 +323,7 @@ namespace ServoObserve
          
 
             using (FileStream fs = new FileStream(csvfilename,FileMode.Create,FileAccess.Write))
-            using (StreamWriter sr = new StreamWriter(fs, Encoding.UTF8))
+            using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8))
             {
 
 
@@ -340,7 +340,7 @@ namespace ServoObserve
 
 
                 }
-                sr.WriteLine(mystring);
+                sw.WriteLine(mystring);
 
 
                 //列名
@@ -354,7 +354,7 @@ namespace ServoObserve
 
 
                 }
-                sr.WriteLine(mystring);
+                sw.WriteLine(mystring);
 
 
 
@@ -375,7 +375,7 @@ namespace ServoObserve
 
 
                 }
-                sr.WriteLine(mystring);
+                sw.WriteLine(mystring);
 
                 //写内容
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -394,11 +394,11 @@ namespace ServoObserve
                         if (j != show.Length - 1)
                             mystring += ",";
                     }
-                    sr.WriteLine(mystring);
+                    sw.WriteLine(mystring);
                 }
                 fs.Flush();
-                sr.Flush();
-                sr.Close();
+                sw.Flush();
+                sw.Close();
                 fs.Close();
             }
             return 0;
