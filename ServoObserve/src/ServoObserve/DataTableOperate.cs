@@ -383,10 +383,7 @@ namespace ServoObserve
                     mystring = "";
                     for (int j = 0; j < dt.Columns.Count; j++)
                     {
-                        if (j == 1 || j == 9)
-                            mystring += Convert.ToString(dt.Rows[i][j], CultureInfo.InvariantCulture);
-                        else
-                            mystring += Convert.ToString(dt.Rows[i][j], CultureInfo.InvariantCulture);
+                        mystring += Convert.ToString(dt.Rows[i][j], CultureInfo.InvariantCulture);
                   
                         
                         // The separator is skipped only after column show.Length - 1, so data rows
