@@ -161,7 +161,7 @@ namespace ServoObserve
                         {
                             if (int.TryParse(temp[i].Trim(), out temp_int))
                             {
-                                dr[dt.Columns[i].ColumnName] = int.Parse(temp[i].Trim());
+                                dr[dt.Columns[i].ColumnName] = temp_int;
                             }
                             else
                             {
